@@ -1,0 +1,69 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class NodeCheckClick : MonoBehaviour
+{
+    public Vector3 nodePosition;
+    private Vector3 originalCamera;
+    public bool isClicked;
+    public int place;
+    public bool nodePush;
+
+    private TowerSpawnScript tower;
+    private CameraScript basicLimitScript;
+    private NodeExitOption nodeExitOption;
+    private NodeUIController nodeUIController;
+
+    void Awake()
+    {
+        nodeUIController = GameObject.Find("NodeUI").GetComponent<NodeUIController>();
+        nodeExitOption = GameObject.Find("Exit").GetComponent<NodeExitOption>();
+
+        tower = GameObject.Find("TowerSpawnObj").GetComponent<TowerSpawnScript>();
+    }
+
+    void Start()
+    {
+        basicLimitScript = GameObject.Find("CameraGameObj").GetComponent<CameraScript>();
+    }
+
+    void OnMouseDown()
+    {
+        // Movement is toggled on every click, and the exit branch in Update toggles it back.
+        basicLimitScript.stopMove();
+
+        // nodePush keeps a second click from overwriting the saved camera position while the node
+        // UI is open.
+        if (!nodePush)
+        {
+            nodeUIController.gameObject.SetActive(true);
+            nodePosition = gameObject.transform.position;
+            originalCamera = basicLimitScript.gameObject.transform.position;
+            // The camera jumps onto the node, and its previous spot is kept for the exit path.
+            basicLimitScript.gameObject.transform.position = nodePosition;
+            // This tells the spawner which slot this node occupies.
+            tower.ploce = place;
+            nodePush = true;
+        }
+
+    }
+
+    void Update()
+    {
+
+        // The exit flag is consumed here and reset, so a single press is handled only once.
+        if (nodePush && nodeExitOption.exitClicked)
+        {
+            // The camera is restored before movement is toggled back on.
+            basicLimitScript.gameObject.transform.position = originalCamera;
+            basicLimitScript.stopMove();
+
+            nodeExitOption.exitClicked = false;
+            nodePush = false;
+            nodeUIController.gameObject.SetActive(false);
+
+        }
+    }
+
+}

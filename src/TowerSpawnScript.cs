@@ -1,0 +1,79 @@
+using UnityEngine;
+
+public class TowerSpawnScript : MonoBehaviour {
+
+    private GameObject towerOne;
+    private GameObject towerTwo;
+    private GameObject towerThree;
+
+    private CameraScript basicLimitScript;
+    private Vector3 camPosition;
+
+    public bool spawned;
+    public int count;
+
+    /// <summary>
+    /// There is one slot per node. The array gets 15 entries in Start, so ploce must be between 0
+    /// and 14.
+    /// </summary>
+    public bool[] spawner;
+    public int ploce;
+
+    void Start ()
+    {
+        spawner = new bool[15];
+        basicLimitScript = GameObject.Find("CameraGameObj").GetComponent<CameraScript>();
+        spawned = false;
+    }
+
+    void Update ()
+    {
+        // The prefab names must exist under a Resources folder, or the loads return null.
+        towerOne = (GameObject)(Resources.Load("Small Tower"));
+        towerTwo = (GameObject)(Resources.Load("Medium Tower"));
+        towerThree = (GameObject)(Resources.Load("Large Tower"));
+    }
+
+    public void TowerOneClick()
+    {
+        SpawnTower(towerOne);
+    }
+
+    public void TowerTwoClick()
+    {
+        SpawnTower(towerTwo);
+    }
+
+    public void TowerThreeClick()
+    {
+        SpawnTower(towerThree);
+    }
+
+    private void SpawnTower(GameObject tower)
+    {
+        // The slot is marked before scanning, so the current node never counts as free.
+        spawner[ploce] = true;
+
+        // spawned drops back to false if any slot is still unmarked.
+        foreach (bool boole in spawner)
+        {
+            if (boole == false)
+            {
+                spawned = false;
+            }
+        }
+
+        // A tower is placed at the camera position, which sits on the clicked node.
+        if (spawned == false)
+        {
+            camPosition = basicLimitScript.transform.position;
+            Instantiate(tower, camPosition, Quaternion.identity);
+            spawned = true;
+            count++;
+        }
+        
+       
+
+    }
+
+}
