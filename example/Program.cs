@@ -1,5 +1,6 @@
 // The start: it does the engine's part. It builds each scene in code as the engine would load it
-// (missing art is a blank placeholder), loads MainScene, then plays typed commands.
+// (missing art is a blank placeholder), makes the tower prefabs for Resources, loads MainScene, then
+// plays typed commands.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -21,6 +22,14 @@ public static class Program
         Input.axes.Clear();
         PlayerLoop.scenes["MainScene"] = MainScene;
         PlayerLoop.scenes["TestLvl"] = TestLvl;
+        // The prefabs are made before the scene loads, so that no scene holds them.
+        foreach (var (size, radius) in new[] { ("Small", 300f), ("Medium", 600f), ("Large", 1000f) })
+        {
+            var tower = new GameObject(size + " Tower");
+            tower.AddComponent<WiFi>().conv = 10;
+            tower.AddComponent<Collider>().radius = radius;
+            Resources.prefabs[tower.name] = tower;
+        }
         SceneManager.LoadScene("MainScene");
     }
 
@@ -46,6 +55,44 @@ public static class Program
 
     static void TestLvl()
     {
+        var manager = new GameObject("Manager").AddComponent<Manager>();
+        var camera = new GameObject("CameraGameObj");
+        camera.transform.position = new Vector3(-4500, 0, 0);
+        camera.AddComponent<CameraScript>();
+        camera.AddComponent<CreateMenuUI>();
+        var spawner = new GameObject("TowerSpawnObj").AddComponent<TowerSpawnScript>();
+        var nodeUI = new GameObject("NodeUI");
+        nodeUI.AddComponent<NodeUIController>();
+        Button("SmallTower", nodeUI, _ => spawner.TowerOneClick);
+        Button("MediumTower", nodeUI, _ => spawner.TowerTwoClick);
+        Button("LargeTower", nodeUI, _ => spawner.TowerThreeClick);
+        Button("Exit", nodeUI, exit => exit.AddComponent<NodeExitOption>().ExitUI);
+        var menu = new GameObject("MenuUi");
+        menu.AddComponent<MenuUIControler>();
+        Button("Resume", menu, resume => resume.AddComponent<MenuOff>().Whatever);
+        Button("QuitToMenu", menu, quit => quit.AddComponent<QuitToMenu>().QuitMenu);
+        Button("ExitGame", menu, exit => exit.AddComponent<ExitGameScript>().GameExit);
+        var currency = new GameObject("Currency");
+        currency.AddComponent<Text>();
+        currency.AddComponent<CurrencyOwned>().manager = manager;
+        var population = new GameObject("Population");
+        population.AddComponent<Text>();
+        population.AddComponent<FAKEPopScript>().manager = manager;
+        var nodes = new[] { new Vector3(-6000, 0, 0), new Vector3(-3000, 0, 2000), new Vector3(-3000, 0, -2000) };
+        for (int i = 0; i < nodes.Length; i++)
+            Solid("Node" + i, "Node", nodes[i]).AddComponent<NodeCheckClick>().place = i;
+        // About Node0 the small tower reaches one town, the medium two and the large three.
+        var towns = new[] { new Vector3(-6200, 0, 0), new Vector3(-6000, 0, 500), new Vector3(-6900, 0, 0), new Vector3(-3000, 0, 2200), new Vector3(-3200, 0, -2000) };
+        for (int i = 0; i < towns.Length; i++)
+            Solid("Town" + i, "Town", towns[i]).AddComponent<BoolTown>();
+    }
+
+    static GameObject Solid(string name, string tag, Vector3 position)
+    {
+        var solid = new GameObject(name) { tag = tag };
+        solid.transform.position = position;
+        solid.AddComponent<Collider>().radius = 50;
+        return solid;
     }
 
     static void Button(string name, GameObject panel, Func<GameObject, Action> onClick)

@@ -23,8 +23,8 @@ public class CameraScript : MonoBehaviour {
     {
         if (allowMov)
         {
-            // Each axis unit gives 30 world units per physics step.
-            direction *= 30;
+            // Each axis unit gives 30 world units per physics step, and no step passes a bound.
+            direction = Mathf.Clamp(position + direction * 30, minvalue, maxvalue) - position;
         } else
         {
             direction = 0;

@@ -168,6 +168,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Repeat(float t, float length) => t - MathF.Floor(t / length) * length;
+        public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
     }
 
     public static class Random
