@@ -30,13 +30,11 @@ public class NodeCheckClick : MonoBehaviour
 
     void OnMouseDown()
     {
-        // Movement is toggled on every click, and the exit branch in Update toggles it back.
-        basicLimitScript.stopMove();
-
-        // nodePush keeps a second click from overwriting the saved camera position while the node
-        // UI is open.
-        if (!nodePush)
+        // A click while the node UI is open does nothing, so it can't overwrite the saved camera
+        // position. Only the opening click locks movement, and the exit branch in Update unlocks it.
+        if (!nodeUIController.gameObject.activeSelf)
         {
+            basicLimitScript.stopMove();
             nodeUIController.gameObject.SetActive(true);
             nodePosition = gameObject.transform.position;
             originalCamera = basicLimitScript.gameObject.transform.position;

@@ -51,17 +51,9 @@ public class TowerSpawnScript : MonoBehaviour {
 
     private void SpawnTower(GameObject tower)
     {
-        // The slot is marked before scanning, so the current node never counts as free.
+        // spawned tells whether this node's slot was already marked, so a node holds one tower.
+        spawned = spawner[ploce];
         spawner[ploce] = true;
-
-        // spawned drops back to false if any slot is still unmarked.
-        foreach (bool boole in spawner)
-        {
-            if (boole == false)
-            {
-                spawned = false;
-            }
-        }
 
         // A tower is placed at the camera position, which sits on the clicked node.
         if (spawned == false)

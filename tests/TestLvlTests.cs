@@ -29,6 +29,9 @@ public partial class GameTests
     {
         PlayLevel();
         Program.Click("Node1");
+        // Clicks while the node's panel is open, on it or on another node, change nothing.
+        Program.Click("Node1");
+        Program.Click("Node2");
         Assert.NotNull(GameObject.Find("NodeUI"));
         Assert.Equal(1, Script<TowerSpawnScript>("TowerSpawnObj").ploce);
         Input.axes["Horizontal"] = 1;
@@ -48,9 +51,14 @@ public partial class GameTests
         PlayLevel();
         var spawner = Script<TowerSpawnScript>("TowerSpawnObj");
         var sizes = new[] { "Small", "Medium", "Large" };
+        // The other slots are taken, as by earlier spawns, so Node2 is the last free one.
+        for (int i = 3; i < 15; i++)
+            spawner.spawner[i] = true;
         for (int i = 0; i < 3; i++)
         {
             Program.Click("Node" + i);
+            Program.Press(sizes[i] + "Tower");
+            // A node holds one tower, so a second press places nothing.
             Program.Press(sizes[i] + "Tower");
             Assert.Equal(GameObject.Find("Node" + i).transform.position, GameObject.Find(sizes[i] + " Tower(Clone)").transform.position);
             Assert.True(spawner.spawned);
@@ -68,8 +76,12 @@ public partial class GameTests
         float town = manager.MaxPop() / 10;
         Program.Click("Node0");
         Program.Press("MediumTower");
+        Program.Press("Exit");
         Program.Frames(60);
         Assert.Equal(2 * town, manager.MaxcoverDailyPopulation);
+        // Beside Node0, a large tower on Node1 reaches the same two towns and one more.
+        GameObject.Find("Node1").transform.position = new Vector3(-6600, 0, 0);
+        Program.Click("Node1");
         Program.Press("LargeTower");
         Program.Frames(60);
         Assert.Equal(3 * town, manager.MaxcoverDailyPopulation);
