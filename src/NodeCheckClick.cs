@@ -41,7 +41,7 @@ public class NodeCheckClick : MonoBehaviour
             // The camera jumps onto the node, and its previous spot is kept for the exit path.
             basicLimitScript.gameObject.transform.position = nodePosition;
             // This tells the spawner which slot this node occupies.
-            tower.ploce = place;
+            tower.place = place;
             nodePush = true;
         }
 

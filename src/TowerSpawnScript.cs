@@ -13,11 +13,11 @@ public class TowerSpawnScript : MonoBehaviour {
     public int count;
 
     /// <summary>
-    /// There is one slot per node. The array gets 15 entries in Start, so ploce must be between 0
+    /// There is one slot per node. The array gets 15 entries in Start, so place must be between 0
     /// and 14.
     /// </summary>
     public bool[] spawner;
-    public int ploce;
+    public int place;
 
     void Start ()
     {
@@ -52,8 +52,8 @@ public class TowerSpawnScript : MonoBehaviour {
     private void SpawnTower(GameObject tower)
     {
         // spawned tells whether this node's slot was already marked, so a node holds one tower.
-        spawned = spawner[ploce];
-        spawner[ploce] = true;
+        spawned = spawner[place];
+        spawner[place] = true;
 
         // A tower is placed at the camera position, which sits on the clicked node.
         if (spawned == false)

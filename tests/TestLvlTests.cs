@@ -33,7 +33,7 @@ public partial class GameTests
         Program.Click("Node1");
         Program.Click("Node2");
         Assert.NotNull(GameObject.Find("NodeUI"));
-        Assert.Equal(1, Script<TowerSpawnScript>("TowerSpawnObj").ploce);
+        Assert.Equal(1, Script<TowerSpawnScript>("TowerSpawnObj").place);
         Input.axes["Horizontal"] = 1;
         Program.Frames(5);
         Assert.Equal(new Vector3(-3000, 0, 2000), Camera);
