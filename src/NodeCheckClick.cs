@@ -11,7 +11,7 @@ public class NodeCheckClick : MonoBehaviour
     public bool nodePush;
 
     private TowerSpawnScript tower;
-    private CameraScript basicLimitScript;
+    private CameraScript cameraScript;
     private NodeExitOption nodeExitOption;
     private NodeUIController nodeUIController;
 
@@ -25,7 +25,7 @@ public class NodeCheckClick : MonoBehaviour
 
     void Start()
     {
-        basicLimitScript = GameObject.Find("CameraGameObj").GetComponent<CameraScript>();
+        cameraScript = GameObject.Find("CameraGameObj").GetComponent<CameraScript>();
     }
 
     void OnMouseDown()
@@ -34,12 +34,12 @@ public class NodeCheckClick : MonoBehaviour
         // position. Only the opening click locks movement, and the exit branch in Update unlocks it.
         if (!nodeUIController.gameObject.activeSelf)
         {
-            basicLimitScript.stopMove();
+            cameraScript.stopMove();
             nodeUIController.gameObject.SetActive(true);
             nodePosition = gameObject.transform.position;
-            originalCamera = basicLimitScript.gameObject.transform.position;
+            originalCamera = cameraScript.gameObject.transform.position;
             // The camera jumps onto the node, and its previous spot is kept for the exit path.
-            basicLimitScript.gameObject.transform.position = nodePosition;
+            cameraScript.gameObject.transform.position = nodePosition;
             // This tells the spawner which slot this node occupies.
             tower.place = place;
             nodePush = true;
@@ -54,8 +54,8 @@ public class NodeCheckClick : MonoBehaviour
         if (nodePush && nodeExitOption.exitClicked)
         {
             // The camera is restored before movement is toggled back on.
-            basicLimitScript.gameObject.transform.position = originalCamera;
-            basicLimitScript.stopMove();
+            cameraScript.gameObject.transform.position = originalCamera;
+            cameraScript.stopMove();
 
             nodeExitOption.exitClicked = false;
             nodePush = false;

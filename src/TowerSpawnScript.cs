@@ -6,7 +6,7 @@ public class TowerSpawnScript : MonoBehaviour {
     private GameObject towerTwo;
     private GameObject towerThree;
 
-    private CameraScript basicLimitScript;
+    private CameraScript cameraScript;
     private Vector3 camPosition;
 
     public bool spawned;
@@ -22,7 +22,7 @@ public class TowerSpawnScript : MonoBehaviour {
     void Start ()
     {
         spawner = new bool[15];
-        basicLimitScript = GameObject.Find("CameraGameObj").GetComponent<CameraScript>();
+        cameraScript = GameObject.Find("CameraGameObj").GetComponent<CameraScript>();
         spawned = false;
     }
 
@@ -58,7 +58,7 @@ public class TowerSpawnScript : MonoBehaviour {
         // A tower is placed at the camera position, which sits on the clicked node.
         if (spawned == false)
         {
-            camPosition = basicLimitScript.transform.position;
+            camPosition = cameraScript.transform.position;
             Instantiate(tower, camPosition, Quaternion.identity);
             spawned = true;
             count++;
