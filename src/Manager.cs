@@ -11,7 +11,7 @@ public class Manager : MonoBehaviour
     public float gainCurrency;
     protected int EventTrig;
     private int AddedDate;
-    bool test = false;
+    bool dayTicked = false;
     private DateTime dateTime = DateTime.Today;
     private int i = 1;
     public Manager()
@@ -39,11 +39,11 @@ public class Manager : MonoBehaviour
             AddedDate++;
             dateTime = DateTime.Today.AddDays(AddedDate);
             Debug.Log(dateTime);
-            test = true;
+            dayTicked = true;
         }
-        // test limits this block to once per day tick. It runs when the day count is a multiple of
-        // 7, so weekly. Day 0 is skipped because test starts false.
-        if (AddedDate%7 == 0 && test == true) {
+        // dayTicked limits this block to once per day tick. It runs when the day count is a
+        // multiple of 7, so weekly. Day 0 is skipped because dayTicked starts false.
+        if (AddedDate%7 == 0 && dayTicked == true) {
             if (coveredPopulation < MaxcoverDailyPopulation)
             {
                 // Coverage rises by 1% of the reachable maximum each week. With 650,000 reachable,
@@ -55,7 +55,7 @@ public class Manager : MonoBehaviour
             gainCurrency += (coveredPopulation / 10);
             Currency += gainCurrency;
             Debug.Log(MaxcoverDailyPopulation);
-            test = false;
+            dayTicked = false;
         }
     }
 
